@@ -104,22 +104,13 @@ public static class Program
         Console.WriteLine("[" + Engine.Scene + "]");
         foreach (GameObject shown in Engine.Objects.Where(o => o.activeSelf))
         {
-            string line = "  " + shown.name;
             Text text = shown.GetComponent<Text>();
             Dropdown dropdown = shown.GetComponent<Dropdown>();
-            if (text != null)
-            {
-                line += ": " + text.text;
-            }
-            if (dropdown != null)
-            {
-                line += ": " + dropdown.value;
-            }
-            if (shown.name.EndsWith("(Clone)") || shown.name == "Smoke")
-            {
-                line += string.Format(" at ({0:0.00}, {1:0.00})", shown.transform.position.x, shown.transform.position.y);
-            }
-            Console.WriteLine(line);
+            Vector3 at = shown.transform.position;
+            Console.WriteLine("  " + shown.name
+                + (text != null ? ": " + text.text : "")
+                + (dropdown != null ? ": " + dropdown.value : "")
+                + (shown.name.EndsWith("(Clone)") || shown.name == "Smoke" ? $" at ({at.x:0.00}, {at.y:0.00})" : ""));
         }
         Engine.Played.ForEach(played => Console.WriteLine("  played " + played));
         Engine.Played.Clear();

@@ -83,7 +83,7 @@ public class GameController : MonoBehaviour {
         highscoreE = PlayerPrefs.GetInt("highscoreE", this.highscoreE);
         highscoreM = PlayerPrefs.GetInt("highscoreM", this.highscoreM);
         highscoreH = PlayerPrefs.GetInt("highscoreH", this.highscoreH);
-        dif = PlayerPrefs.GetInt("Dificuldade");
+        dif = PlayerPrefs.GetInt("modo");
         UpdateScore();
 
         //enemy spawn metods

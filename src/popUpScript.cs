@@ -29,8 +29,7 @@ public class popUpScript : MonoBehaviour
                 {
                     if (touch.position.y > (Screen.height * 2 / 3) * 0.95)
                     {
-                        
-                        
+                        gameObject.SetActive(false);
                     }
                     
                 }

@@ -1,8 +1,6 @@
-// A plain stand-in of the Unity engine, which can't run here (a whole engine is not rebuilt):
-// only the members that the scripts call, and in Engine the part that runs them. The host
-// registers a builder for each scene, loads one and calls Engine.Frame; each frame an active
-// script gets Start once, then Update, then its due InvokeRepeating calls on scaled time.
-// PlayerPrefs live in memory; sounds and animations are not heard or drawn but listed as played.
+// A plain stand-in of the Unity engine (a whole engine is not rebuilt): the members that the
+// scripts call, and in Engine the frames that run them for the host, which builds the scenes.
+// PlayerPrefs live in memory; sounds and animations are listed as played, not heard or drawn.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -39,8 +37,7 @@ namespace UnityEngine
                 NextScene = null;
                 Scenes[Scene]();
             }
-            Time.deltaTime = seconds * Time.timeScale;
-            Time.time += Time.deltaTime;
+            Time.time += seconds * Time.timeScale;
             foreach (MonoBehaviour script in ActiveScripts().Where(s => !s.started))
             {
                 script.started = true;
@@ -206,7 +203,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float timeScale = 1;
-        public static float deltaTime;
         public static float time;
     }
 
