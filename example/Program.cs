@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -89,12 +88,7 @@ public static class Program
         bool found = false;
         foreach (MonoBehaviour script in Engine.ActiveScripts())
         {
-            MethodInfo target = script.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            if (target != null && target.GetParameters().Length == arguments.Length)
-            {
-                target.Invoke(script, arguments);
-                found = true;
-            }
+            found |= Engine.Call(script, method, arguments);
         }
         return found;
     }

@@ -9,16 +9,15 @@ public class admob : MonoBehaviour
     public string bannerId = "banner";
     public string rewardedVideoId = "rewarded-video";
 
-    BannerView bannerView;
-
     public void RequestBanner()
     {
-        bannerView = new BannerView(bannerId, AdPosition.Bottom);
-        bannerView.LoadAd(new AdRequest());
+        new BannerView(bannerId, AdPosition.Bottom).LoadAd(new AdRequest());
     }
 
     public void RequestRewardBasedVideo()
     {
+        // The handler is static, so a new round's request does not add it twice.
+        RewardBasedVideoAd.Instance.OnAdRewarded -= HandleRewardBasedVideoRewarded;
         RewardBasedVideoAd.Instance.OnAdRewarded += HandleRewardBasedVideoRewarded;
         RewardBasedVideoAd.Instance.LoadAd(new AdRequest(), rewardedVideoId);
     }
@@ -31,7 +30,7 @@ public class admob : MonoBehaviour
         }
     }
 
-    void HandleRewardBasedVideoRewarded(object sender, Reward args)
+    static void HandleRewardBasedVideoRewarded(object sender, Reward args)
     {
         // GameController revives the boat on the next frame.
         GameController.viuVideo = true;

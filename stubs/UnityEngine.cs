@@ -88,9 +88,16 @@ namespace UnityEngine
             repeats.Add(new Repeat { owner = owner, method = method, next = Time.time + time, rate = rate });
         }
 
-        static void Call(MonoBehaviour script, string method)
+        // Calls a script's method, private or not, where it takes as many arguments as given.
+        public static bool Call(MonoBehaviour script, string method, params object[] arguments)
         {
-            script.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(script, null);
+            MethodInfo target = script.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            if (target == null || target.GetParameters().Length != arguments.Length)
+            {
+                return false;
+            }
+            target.Invoke(script, arguments);
+            return true;
         }
     }
 
