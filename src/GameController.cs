@@ -130,10 +130,12 @@ public class GameController : MonoBehaviour {
             {
                
                
-                pauseButton.onClick.Invoke();
+                if (!pause)
+                {
+                    pauseButton.onClick.Invoke();
+                }
                 gameOvertexto.SetActive(true);
                 Time.timeScale = 0;
-                // The saved multiplier goes back to 1 only once the run has really ended.
                 PlayerPrefs.SetInt("multipl", 1);
 
             }
@@ -262,6 +264,8 @@ public class GameController : MonoBehaviour {
         // Coins earned are score times multiplier, so 15 with a multiplier of 2 gives 30.
         totalMoedasPartida = score * multiplicador;
         totalMoedas += totalMoedasPartida;
+        // The doubling is for one run; an extra life still uses multiplicador.
+        PlayerPrefs.SetInt("multipl", 1);
         
 
     }

@@ -129,6 +129,7 @@ public class GameTests
         Assert.Equal("You Sunk!", Label("Title"));
         Assert.Equal(16, PlayerPrefs.GetInt("totalMoedas"));
         Assert.Equal(expected, PlayerPrefs.GetInt("highscoreE"));
+        Assert.Equal(1, PlayerPrefs.GetInt("multipl"));
         Assert.NotNull(GameObject.Find("ExtraLife"));
     }
 
@@ -143,7 +144,10 @@ public class GameTests
         Assert.NotNull(GameObject.Find("Play"));
         Assert.Null(GameObject.Find("ExtraLife"));
         Assert.Equal(10, PlayerPrefs.GetInt("totalMoedas"));
+        Click("Play");
         Sink(0);
+        Engine.Frame(0);
+        Assert.True(Game.pause);
         Assert.NotNull(GameObject.Find("GameOver"));
         Assert.Equal(18, PlayerPrefs.GetInt("totalMoedas"));
         Assert.Equal(1, PlayerPrefs.GetInt("multipl"));
