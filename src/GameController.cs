@@ -136,7 +136,6 @@ public class GameController : MonoBehaviour {
                 }
                 gameOvertexto.SetActive(true);
                 Time.timeScale = 0;
-                PlayerPrefs.SetInt("multipl", 1);
 
             }
             
