@@ -210,7 +210,7 @@ public class GameController : MonoBehaviour {
         float randomX = Random.Range(leftBound, rightBound);
         // The controller's own transform is moved and used as the spawn point.
         transform.position = new Vector3(randomX, 0.8f, 0);
-        GameObject holdEnemy = Instantiate(enemy, transform.position, transform.rotation);
+        Instantiate(enemy, transform.position, transform.rotation);
 
         //toca som de explosao
         Audios.PlaySound("explosion");
@@ -230,7 +230,7 @@ public class GameController : MonoBehaviour {
             float randomY = Random.Range(downbound, upbound);
             // Coins enter at the right edge (x 2.5) at a height from 3 to 4.3.
             transform.position = new Vector3(2.5f, randomY, 0);
-            GameObject holdCoin = Instantiate(coin, transform.position, transform.rotation);
+            Instantiate(coin, transform.position, transform.rotation);
         
         
 
