@@ -6,7 +6,6 @@ public class doubleCoins : MonoBehaviour
     public void doubleCoinsFunc()
     {
         int moedas = PlayerPrefs.GetInt("totalMoedas", 0);
-        int multipl = PlayerPrefs.GetInt("multipl", 1);
 
         // Under 50 coins, nothing changes and no scene loads.
         if (moedas >= 50)
